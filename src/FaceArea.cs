@@ -1,0 +1,5 @@
+public enum FaceArea {
+    Eyebrows,
+    Eyes,
+    Mouth
+}

@@ -1,0 +1,5 @@
+[System.Serializable]
+public class FacePartMatches {
+    public FaceArea affectedFaceArea;
+    public float value;
+}

@@ -1,0 +1,5 @@
+public enum FaceState {
+    Happy,
+    Sad,
+    Angry
+}
