@@ -8,8 +8,8 @@ public class GameManager : Singleton<GameManager>
     {
         Singleton<ActionManager>.Instance.NewLevelLoaded += StartLevel;
         Singleton<ActionManager>.Instance.TimerEnded += EndLevel;
-        yield return null;
         // Waits a frame, so that listeners subscribing in their own Start hear the first level.
+        yield return null;
         StartLevel(Singleton<LevelManager>.Instance.ReturnCurrentLevelData());
     }
 
