@@ -28,8 +28,7 @@ public class SuspicionCalculator : MonoBehaviour
     {
         LevelData currentLevelData = Singleton<LevelManager>.Instance.ReturnCurrentLevelData();
         float suspicionToAdd = 0;
-        List<FacePartMatches> dataValues = new List<FacePartMatches>();
-        dataValues = this.GetComponentInChildren<PlayerPortraitController>().ReturnCurrentFaceDataValues();
+        List<FacePartMatches> dataValues = this.GetComponentInChildren<PlayerPortraitController>().ReturnCurrentFaceDataValues();
         
         
         // Only entries whose FaceState equals the level's winning state count. Every pair of
